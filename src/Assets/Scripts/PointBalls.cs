@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class PointBalls : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+
+    void Update()
+    {
+        
+    }
+}
