@@ -1,0 +1,16 @@
+// Stand-in: Unity namespaces that the scripts import.
+namespace TMPro
+{
+}
+
+namespace UnityEngine.UI
+{
+}
+
+namespace UnityEngine.SceneManagement
+{
+}
+
+namespace UnityEngine.Rendering
+{
+}
