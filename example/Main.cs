@@ -34,7 +34,7 @@ public static class Game
 
     public static void Load()
     {
-        SceneManager.builders[0] = Build;
+        SceneManager.build = Build;
         SceneManager.LoadScene(0);
     }
 

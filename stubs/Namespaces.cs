@@ -1,4 +1,4 @@
-// Stand-in: Unity namespaces that the scripts import.
+// Stand-in: namespaces that the scripts import.
 namespace TMPro
 {
 }

@@ -55,7 +55,7 @@ public static class PlayerPrefs
 
 public class Object
 {
-    public static void Destroy(GameObject obj) => Engine.destroyed.Add(obj);
+    public static void Destroy(GameObject obj) => Engine.objects.Remove(obj);
     public static T FindObjectOfType<T>() => Engine.Live<T>().FirstOrDefault();
 
     public static GameObject Instantiate(GameObject original, Vector2 position, Quaternion rotation)
@@ -110,8 +110,9 @@ public class Component : Object
 public class MonoBehaviour : Component
 {
     bool started;
-    List<Action> timers;
-    public void InvokeRepeating(string methodName, float time, float repeatRate) => (timers ??= new()).Add(() => { for (time -= Time.deltaTime; time <= 0; time += repeatRate) Send(methodName); });
+    List<(string method, Action tick)> timers = new();
+    public void InvokeRepeating(string methodName, float time, float repeatRate) => timers.Add((methodName, () => { for (time -= Time.deltaTime; time <= 0; time += repeatRate) Send(methodName); }));
+    public void CancelInvoke(string methodName) => timers.RemoveAll(timer => timer.method == methodName);
     internal void Send(string method, params object[] args) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, args);
 
     internal void Frame()
@@ -120,7 +121,7 @@ public class MonoBehaviour : Component
             Send("Start");
         started = true;
         Send("Update");
-        timers?.ForEach(timer => timer());
+        timers.ForEach(timer => timer.tick());
     }
 }
 
@@ -134,8 +135,9 @@ public class Camera : Component
 public class Rigidbody2D : Component
 {
     public Vector2 velocity;
-    public float angularVelocity;
-    public void AddTorque(float torque) => angularVelocity += torque;
+    public void AddTorque(float torque)
+    {
+    }
 }
 
 public class Collider2D : Component
@@ -166,7 +168,6 @@ public class AudioSource : Component
 public static class Engine
 {
     public static List<GameObject> objects = new();
-    internal static List<GameObject> destroyed = new();
     static HashSet<(Collider2D, Collider2D)> touching = new();
 
     internal static List<T> Live<T>() => objects.SelectMany(o => o.components).OfType<T>().ToList();
@@ -195,8 +196,6 @@ public static class Engine
                 Touch(b, a, point);
             }
         touching = now;
-        objects.RemoveAll(destroyed.Contains);
-        destroyed.Clear();
     }
 
     static float[] Overlap(float p, float a, float q, float b) => new[] { Math.Max(p - a / 2, q - b / 2), Math.Min(p + a / 2, q + b / 2) };
@@ -218,7 +217,7 @@ public struct Scene
 
 public static class SceneManager
 {
-    public static Dictionary<int, Action> builders = new();
+    public static Action build;
     static Scene active;
     public static Scene GetActiveScene() => active;
 
@@ -226,7 +225,7 @@ public static class SceneManager
     {
         Engine.objects.Clear();
         active.buildIndex = sceneBuildIndex;
-        builders[sceneBuildIndex]();
+        build();
     }
 }
 

@@ -82,6 +82,8 @@ public class GameTests
         for (int second = 1; second < 37; second++, Play(1))
             Assert.Null(Find<Wall>());
         Assert.NotNull(Find<Wall>());
+        Play(30);
+        Assert.True(Find<bomb>().transform.position.y > 0);
     }
 
     [Fact]

@@ -31,6 +31,7 @@ public class Spawner : MonoBehaviour
     {
 
         time += Time.deltaTime;
+        int onceki = seconds;
         seconds = Mathf.FloorToInt(time);
         timerText.text = seconds.ToString();
 
@@ -40,24 +41,33 @@ public class Spawner : MonoBehaviour
             basla = true;
         }
 
-        if (seconds > 60)
+        if (seconds > 60 && onceki <= 60)
         {
             spawnTimeWall--;
             spawnTimeBomb--;
+            Hizlan();
         }
-        if (seconds > 80)
+        if (seconds > 80 && onceki <= 80)
         {
             spawnTimeWall--;
             spawnTimeBomb--;
+            Hizlan();
         }
-        if (seconds > 100)
+        if (seconds > 100 && onceki <= 100)
         {
             spawnTimeWall--;
             spawnTimeBomb--;
+            Hizlan();
         }
     }
 
-
+    void Hizlan()
+    {
+        CancelInvoke("SpawnWall");
+        CancelInvoke("SpawnBomb");
+        InvokeRepeating("SpawnBomb", spawnTimeBomb, spawnTimeBomb);
+        basla = false;
+    }
 
     void Spawn1()
     {
