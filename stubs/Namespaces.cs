@@ -10,7 +10,3 @@ namespace UnityEngine.UI
 namespace UnityEngine.SceneManagement
 {
 }
-
-namespace UnityEngine.Rendering
-{
-}
