@@ -1,4 +1,4 @@
-// The start: builds the scene in code and plays it from standard input.
+// Runs the game: builds the scene in code and plays it from standard input.
 using UnityEngine;
 
 public static class Game
